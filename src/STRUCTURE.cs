@@ -141,6 +141,9 @@ public struct msg_data
 			case "PTD":
 				dt_set_st_cut("viw", 1, 1, 0, 0, in_wz_flg: false);
 				break;
+			case "POP":
+				dt_set_st_cut("viw", 1, 1, 0, 0, in_wz_flg: false);
+				break;
 			case "UDO":
 				dt_set_st_cut("viw", 1, 1, 0, 2, in_wz_flg: false);
 				break;

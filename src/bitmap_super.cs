@@ -1,4 +1,3 @@
-using com.solratix.clr;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -608,6 +607,42 @@ public partial class bitmap_super
 
 
 
+
+    /// <summary>
+    /// Tone curve: in_line.line holds offsets indexed by the channel value, added to all three
+    /// channels for "RGB" or only to the channel named. uo_mode 1 marks clipped pixels.
+    /// </summary>
+    public unsafe void cvt_TCV(ptn_data tgt_ptn, clr_line in_line, int msk_mode, int uo_mode)
+    {
+        rct = new Rectangle(tgt_ptn.x, tgt_ptn.y, tgt_ptn.w, tgt_ptn.h);
+        if (msk_mode == 1 && msk_flg == true) { rct_msk = rct; } else { rct_msk = rct_dm; }
+
+        BitmapData bmpData = bitmap.LockBits(rct, System.Drawing.Imaging.ImageLockMode.ReadWrite, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+
+        int st = bmpData.Stride;
+        byte* p = (byte*)(void*)bmpData.Scan0;
+        byte R, G, B;
+
+        for (int hi = 0; hi < tgt_ptn.h; hi++)
+        {
+            for (int wd = 0; wd < tgt_ptn.w * 3; wd += 3)
+            {
+                    B = p[st * hi + wd];
+                    G = p[st * hi + wd + 1];
+                    R = p[st * hi + wd + 2];
+                    if (in_line.RGB_mode == "RGB" || in_line.RGB_mode == "B") { B = RGB_rimit_ctr_pt(B + in_line.line[B]); }
+                    if (in_line.RGB_mode == "RGB" || in_line.RGB_mode == "G") { G = RGB_rimit_ctr_pt(G + in_line.line[G]); }
+                    if (in_line.RGB_mode == "RGB" || in_line.RGB_mode == "R") { R = RGB_rimit_ctr_pt(R + in_line.line[R]); }
+                    if (uo_mode == 1) { cvt_uo_rv(ref R, ref G, ref B); }
+                    p[st * hi + wd] = B;
+                    p[st * hi + wd + 1] = G;
+                    p[st * hi + wd + 2] = R;
+            }
+        }
+
+        bitmap.UnlockBits(bmpData);
+
+    }
 
     /// <summary>
     /// Pure white (all 255) becomes 1 and pure black (all 0) becomes 254. Any other colour is

@@ -2413,6 +2413,9 @@ namespace WindowsApplication4
 					case "PTD":
 						ctr_ptd_form.win_opcl(win_mode);
 						break;
+					case "POP":
+						ctr_pop_form.win_opcl(win_mode);
+						break;
 					case "CST"://色設定
 						ctr_cst_form.win_opcl(win_mode);
 						break;
