@@ -612,7 +612,6 @@ namespace WindowsApplication4
 			this.menu_file_open_pre.Index = 1;
 			this.menu_file_open_pre.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftO;
 			this.menu_file_open_pre.Text = "ファイルプレビュ－から開く";
-			this.menu_file_open_pre.Visible = false;
 			this.menu_file_open_pre.Click += new System.EventHandler(this.menu_file_open_pre_Click);
 			// 
 			// menu_crl
@@ -657,7 +656,6 @@ namespace WindowsApplication4
 			this.menu_prt_pre.Index = 8;
 			this.menu_prt_pre.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftP;
 			this.menu_prt_pre.Text = "印刷プレビュー";
-			this.menu_prt_pre.Visible = false;
 			this.menu_prt_pre.Click += new System.EventHandler(this.menu_prt_pre_Click);
 			// 
 			// menuItem10
@@ -1254,7 +1252,6 @@ namespace WindowsApplication4
 			this.menu_log.Index = 2;
 			this.menu_log.Shortcut = System.Windows.Forms.Shortcut.CtrlShiftR;
 			this.menu_log.Text = "履歴";
-			this.menu_log.Visible = false;
 			this.menu_log.Click += new System.EventHandler(this.menu_log_Click);
 			// 
 			// menu_act
@@ -1676,7 +1673,6 @@ namespace WindowsApplication4
 			this.toolBarButton_pop.Name = "toolBarButton_pop";
 			this.toolBarButton_pop.Tag = "POP";
 			this.toolBarButton_pop.ToolTipText = "画像プレビュ－から開く";
-			this.toolBarButton_pop.Visible = false;
 			// 
 			// toolBarButton_sav
 			// 
@@ -1793,7 +1789,6 @@ namespace WindowsApplication4
 			this.toolBarButton_log.Name = "toolBarButton_log";
 			this.toolBarButton_log.Tag = "LOG";
 			this.toolBarButton_log.ToolTipText = "ログ";
-			this.toolBarButton_log.Visible = false;
 			// 
 			// toolBarButton_act
 			// 

@@ -119,10 +119,11 @@ namespace WindowsApplication4 {
         }
 
         public void define_photo() {
-            graph = Graphics.FromImage(bmap);
             // White pixels in bmap become transparent, so white drawn later shows the picture's
-            // LightGray background.
+            // LightGray background. Made before graph: Mono's MakeTransparent replaces the native
+            // bitmap, and a Graphics taken earlier would draw into freed memory.
             bmap.MakeTransparent(Color.White);
+            graph = Graphics.FromImage(bmap);
 
             event_define_photo();
 
@@ -141,8 +142,8 @@ namespace WindowsApplication4 {
             picture.Width = cvt_w;
             picture.Height = cvt_h;
             bmap = new Bitmap(cvt_w, cvt_h);
-            graph = Graphics.FromImage(bmap);
             bmap.MakeTransparent(Color.White);
+            graph = Graphics.FromImage(bmap);
         }
 
         public void dsp_photo() {
