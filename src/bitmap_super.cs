@@ -1496,7 +1496,7 @@ public partial class bitmap_super
 
 
             // Leading edge: the window only grows, so the divisor grows with x instead of using
-            // the full window width.
+            // the full window width. Every divisor counts the window plus the centre added again.
             for (x = rdr_sp; x < rdr_ep; x++)
             {
                 ws_x = (x * stp_dt) + (y * ax);
@@ -1513,9 +1513,9 @@ public partial class bitmap_super
                 don_del_clr.G += ss_p[ss_st * ws_y + ws_x * 3 + 1];
                 don_del_clr.B += ss_p[ss_st * ws_y + ws_x * 3];
 
-                uo_clr.R = (don_del_clr.R + wk_clr.R) / (blr_lvl_x + x + 1);
-                uo_clr.G = (don_del_clr.G + wk_clr.G) / (blr_lvl_x + x + 1);
-                uo_clr.B = (don_del_clr.B + wk_clr.B) / (blr_lvl_x + x + 1);
+                uo_clr.R = (don_del_clr.R + wk_clr.R) / (blr_lvl_x + x + 2);
+                uo_clr.G = (don_del_clr.G + wk_clr.G) / (blr_lvl_x + x + 2);
+                uo_clr.B = (don_del_clr.B + wk_clr.B) / (blr_lvl_x + x + 2);
 
 
 
@@ -1555,9 +1555,9 @@ public partial class bitmap_super
                 don_del_clr.G += ss_p[ss_st * ws_y + ws_x * 3 + 1];
                 don_del_clr.B += ss_p[ss_st * ws_y + ws_x * 3];
 
-                uo_clr.R = (don_del_clr.R + wk_clr.R) / (blr_lvl_y + blr_lvl_x);
-                uo_clr.G = (don_del_clr.G + wk_clr.G) / (blr_lvl_y + blr_lvl_x);
-                uo_clr.B = (don_del_clr.B + wk_clr.B) / (blr_lvl_y + blr_lvl_x);
+                uo_clr.R = (don_del_clr.R + wk_clr.R) / (blr_lvl_y + blr_lvl_x + 2);
+                uo_clr.G = (don_del_clr.G + wk_clr.G) / (blr_lvl_y + blr_lvl_x + 2);
+                uo_clr.B = (don_del_clr.B + wk_clr.B) / (blr_lvl_y + blr_lvl_x + 2);
 
                 ws_x = (x * stp_dt) + (y * ax);
                 ws_y = (x * ax) + (y * stp_dt);
@@ -1593,9 +1593,9 @@ public partial class bitmap_super
 
 
 
-                uo_clr.R = (don_del_clr.R + wk_clr.R) / (blr_lvl_y + blr_lvl_x + (rdr_sp - x));
-                uo_clr.G = (don_del_clr.G + wk_clr.G) / (blr_lvl_y + blr_lvl_x + (rdr_sp - x));
-                uo_clr.B = (don_del_clr.B + wk_clr.B) / (blr_lvl_y + blr_lvl_x + (rdr_sp - x));
+                uo_clr.R = (don_del_clr.R + wk_clr.R) / (blr_lvl_y + blr_lvl_x + 1 + (rdr_sp - x));
+                uo_clr.G = (don_del_clr.G + wk_clr.G) / (blr_lvl_y + blr_lvl_x + 1 + (rdr_sp - x));
+                uo_clr.B = (don_del_clr.B + wk_clr.B) / (blr_lvl_y + blr_lvl_x + 1 + (rdr_sp - x));
 
 
 
