@@ -106,6 +106,8 @@ public class bitmap_mst : bitmap_super
 				msg_act[0] = msg_log;
 				break;
 			case "ACT":
+				//バッチの最初の命令も現在の画像を元にする
+				bmp_log_set();
 				//画像変換の進捗
 				cvt_act_cnt = 0;
 				//連続した命令語処理の進行分

@@ -14,8 +14,13 @@ static class App
 {
 	public static string Dir = Path.GetDirectoryName(typeof(main_ctr_window).Assembly.Location) + Path.DirectorySeparatorChar;
 
+	static main_ctr_window win;
+
+	// One window for the whole run: the resource manager hands every window the same image list
+	// stream, and a second window finds it empty.
 	public static main_ctr_window Start()
 	{
+		if (win != null) return win;
 		Directory.CreateDirectory(Dir + "act");
 		Directory.CreateDirectory(Dir + "ini_org");
 		foreach (string f in Directory.GetFiles(Dir + "ini"))
@@ -25,19 +30,12 @@ static class App
 			File.Copy(org, f, true);
 		}
 		foreach (string f in Directory.GetFiles(Dir + "act")) File.Delete(f);
-		main_ctr_window w = new main_ctr_window();
-		w.Show();
+		win = new main_ctr_window();
+		win.Show();
 		Application.DoEvents();
-		return w;
+		return win;
 	}
 
-	// The history is emptied first so that closing asks nothing.
-	public static void Close(main_ctr_window w)
-	{
-		main_ctr_window.bmp.msg_log = new msg_data[1];
-		w.Close();
-		w.Dispose();
-	}
 
 	public static object Get(object o, string name)
 	{
