@@ -64,6 +64,7 @@ namespace WindowsApplication4
 			//
 			// photo_dsp_mphoto1
 			//
+			this.photo_dsp_mphoto1.AutoScroll = false;
 			this.photo_dsp_mphoto1.Location = new System.Drawing.Point(216, 28);
 			this.photo_dsp_mphoto1.Name = "photo_dsp_mphoto1";
 			this.photo_dsp_mphoto1.Size = new System.Drawing.Size(320, 304);
@@ -143,6 +144,7 @@ namespace WindowsApplication4
 				int ps = Math.Min(100, pop_bmp.pre_fit_ps(320, 304));
 				pop_bmp.cvt_WZ(ref pop_bmp.bitmap, 4, Math.Max(1, pop_bmp.bitmap.Width * ps / 100), Math.Max(1, pop_bmp.bitmap.Height * ps / 100));
 				photo_dsp_mphoto1.photo_set(pop_bmp.bitmap);
+				photo_dsp_mphoto1.panel.Size = photo_dsp_mphoto1.Size;
 			}
 		}
 		//フォルダ選択
