@@ -281,15 +281,15 @@ public struct msg_data
 				text = text + "　青(B)要素　変換:" + data[2] + "\r\n";
 				break;
 			case "BKS":
-				// No branch matches when data[1] and data[2] are both 0, so the title stays empty
-				// unless data[0] is 2, 4 or 5.
+				// data[1] is the sharpen share and data[2] the blur share, as cvt_BKS reads them. No
+				// branch matches when both are 0, so the title stays empty unless data[0] is 2, 4 or 5.
 				if (data[1] > 0 && data[2] == 0)
 				{
-					result = "ぼかし";
+					result = "シャ－プ";
 				}
 				if (data[1] == 0 && data[2] > 0)
 				{
-					result = "シャ－プ";
+					result = "ぼかし";
 				}
 				if (data[1] > 0 && data[2] > 0)
 				{
@@ -328,6 +328,9 @@ public struct msg_data
 						text += "上下";
 						break;
 				}
+				break;
+			case "GSK":
+				result = "減色";
 				break;
 			case "MNK":
 				result = "モノクロ";

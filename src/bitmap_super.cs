@@ -302,6 +302,8 @@ public partial class bitmap_super
     /// </summary>
     public void cvt_ROLL(int mir_mode, int roll_cnt)
     {
+        // A fresh copy: libgdiplus leaves a bitmap that has been drawn from (cvt_snl) unflipped.
+        image_copy(bitmap, ref bitmap);
         switch (mir_mode)
         {
             case 0:
@@ -672,7 +674,8 @@ public partial class bitmap_super
 
 
     /// <summary>
-    /// Builds a 259-entry table for cvt_ICT. Entries 0..254 are mv_lvl + cnt, clamped to 0..255.
+    /// Builds a 259-entry table for cvt_ICT. Entries 0..254 shift each level by mv_lvl, clamped to
+    /// 0..255.
     /// Entry 255 is left at 0. Entries 256..258 are control values, and 258 = 0 leaves the mask
     /// off.
     /// </summary>
@@ -688,6 +691,8 @@ public partial class bitmap_super
             {
                 don_line[cnt] = 0;
             }
+            // cvt_ICT adds the entry to the level, so the target is stored as an offset.
+            don_line[cnt] -= cnt;
         }
         don_line[256] = 1;
         don_line[257] = 0;

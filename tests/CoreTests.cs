@@ -125,9 +125,11 @@ public class CoreTests
 		Is(Color.Black, b, 5, 5);
 		Is(Color.White, b, 35, 5);
 		b = Load("gkh.bmp");
-		// each level v becomes v + (10 + v), clamped
+		// each level is raised by 10, clamped
 		Run(b, Msg("GKH", 10));
-		Is(Color.FromArgb(50, 90, 255), b, 5, 5);
+		Is(Color.FromArgb(30, 50, 210), b, 5, 5);
+		Run(b, Msg("GKH", 50));
+		Is(Color.FromArgb(80, 100, 255), b, 5, 5);
 	}
 
 	[Fact]

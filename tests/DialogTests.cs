@@ -133,7 +133,7 @@ public class DialogTests
 		App.Press(c, "button2");
 		Assert.Equal(250, w.clr_ms.G);
 		App.Click(w, "menuItem_pen_drw");
-		Jobs.Drag(w, new Point(10, 10), new Point(30, 10));
+		Jobs.Drag(w, new Point(10, 10), new Point(12, 10), new Point(30, 10));
 		Assert.Equal(Color.FromArgb(0, 250, 0).ToArgb(), App.Pixel(20, 10).ToArgb());
 
 		App.Click(w, "menu_ver");

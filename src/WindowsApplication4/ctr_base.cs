@@ -176,6 +176,8 @@ namespace WindowsApplication4
 				// The dialog is hidden before the "don" message is sent.
 				this.Visible=false;
 				msg.type="don";
+				// The values shown are sent even when no control was moved since opening.
+				event_pre_don();
 				event_don();
 				message_send();
 			}
