@@ -4208,10 +4208,8 @@ namespace WindowsApplication4
 		
 		private void menu_close_Click(object sender, System.EventArgs e)
 		{
-			if (cvt_close_file_save_chk())
-			{
-				Application.Exit();
-			}
+			// Closing asks to save once; Application.Exit raised Closing and asked again.
+			Close();
 		}
 		//------プレビュ－
 
