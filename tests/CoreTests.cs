@@ -88,6 +88,11 @@ public class CoreTests
 		Is(Color.FromArgb(0, 20, 230), b, 5, 5);
 		Run(b, Curve("GSK", Table(-255, 0)));
 		Is(Color.Black, b, 35, 29);
+		// Under Over display: clipped white shows as 1, clipped black as 254
+		int[] t = Table(255, 0);
+		t[258] = 1;
+		Run(b, Curve("TCV", t));
+		Is(Color.FromArgb(1, 1, 1), b, 35, 29);
 	}
 
 	[Fact]
