@@ -283,3 +283,33 @@ public class JobTests
 		Assert.Equal(Color.White.ToArgb(), page.GetPixel(5, 5).ToArgb());
 	}
 }
+
+public class ExitTests
+{
+	[Fact]
+	public void Exit_asks_once_to_save_a_changed_image()
+	{
+		main_ctr_window w = App.Open("exit.bmp");
+		App.Click(w, "menu_nga");
+		int asked = 0;
+		Timer t = new Timer();
+		t.Interval = 200;
+		t.Tick += (s, e) =>
+		{
+			foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+				if (f.Visible && f.GetType().Name.Contains("MessageBox"))
+				{
+					asked++;
+					f.DialogResult = DialogResult.No;
+				}
+		};
+		// the run's one window stays open: closing is cancelled after the program's own handler
+		System.ComponentModel.CancelEventHandler keep = (s, e) => e.Cancel = true;
+		w.Closing += keep;
+		t.Start();
+		App.Click(w, "menu_close");
+		t.Stop();
+		w.Closing -= keep;
+		Assert.Equal(1, asked);
+	}
+}
