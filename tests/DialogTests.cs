@@ -53,6 +53,7 @@ public class DialogTests
 		main_ctr_window w = App.Open("act.bmp");
 		App.Click(w, "menu_nga");
 		App.Click(w, "menu_mnk");
+		Assert.True(((MenuItem)App.Get(w, "menu_log")).Visible);
 		App.Click(w, "menu_log");
 		ctr_act d = w.ctr_act_form;
 		ComboBox combo = (ComboBox)App.Get(d, "comboACT");
@@ -165,6 +166,7 @@ public class DialogTests
 	{
 		main_ctr_window w = App.Open("pop1.bmp");
 		string p2 = App.Image("pop2.bmp");
+		Assert.True(((MenuItem)App.Get(w, "menu_file_open_pre")).Visible);
 		App.Click(w, "menu_file_open_pre");
 		ctr_pop d = w.ctr_pop_form;
 		Assert.True(d.Visible);
