@@ -162,7 +162,8 @@ namespace WindowsApplication4
 		{
 			if (checkedListBox_log.SelectedIndex >= 0)
 			{
-				label_log_ss.Text = sel_list()[checkedListBox_log.SelectedIndex].cvt_msg_str(0) + "\r\n" + sel_list()[checkedListBox_log.SelectedIndex].cvt_msg_str(1);
+				msg_data wk_msg = sel_list()[checkedListBox_log.SelectedIndex];
+				label_log_ss.Text = wk_msg.cvt_msg_str(0) + "\r\n" + wk_msg.cvt_msg_str(1);
 			}
 		}
 		//詳細表示の開閉
