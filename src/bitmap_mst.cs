@@ -381,14 +381,22 @@ public class bitmap_mst : bitmap_super
 				mineType = "image/gif";
 				break;
 			default:
+				//上書き保存(-1)は開いたファイルの拡張子の形式で保存する
 				mineType = "image/bmp";
+				foreach (ImageCodecInfo enc in ImageCodecInfo.GetImageEncoders())
+				{
+					if ((enc.FilenameExtension + ";").Contains("*" + Path.GetExtension(in_FileName).ToUpper() + ";"))
+					{
+						mineType = enc.MimeType;
+					}
+				}
 				break;
 		}
 		ImageCodecInfo ici = GetEncoderInfo(mineType);
-		//ファイル名に拡張子を指定する
+		//ファイル名に拡張子を指定する（上書き保存はそのままのファイル名）
 		string ext = ici.FilenameExtension.Split(';')[0];
 		ext = Path.GetExtension(ext).ToLower();
-		string fileName = Path.ChangeExtension(in_FileName, ext);
+		string fileName = sv_mode == -1 ? in_FileName : Path.ChangeExtension(in_FileName, ext);
 
 		try
 		{

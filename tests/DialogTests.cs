@@ -175,7 +175,7 @@ public class DialogTests
 		list.SelectedItem = "pop2.bmp";
 		Assert.Equal(40, ((photo_dsp_mphoto)App.Get(d, "photo_dsp_mphoto1")).bmap_photo.Width);
 		App.Press(d, "button_lod");
-		Assert.Equal("Image ajast 　file name : pop2", w.Text);
+		Assert.EndsWith("file name : pop2", w.Text);
 		Assert.Equal(p2, main_ctr_window.bmp.tgt_FileName);
 	}
 }

@@ -53,6 +53,10 @@ public class JobTests
 		App.Call(w, "sav_st_cut", p2 + ".jpg", w.sav_ps, 2);
 		Assert.True(File.Exists(p2 + ".jpg"));
 		w.load_st_cut(p2 + ".jpg");
+		App.Click(w, "menu_nga");
+		App.Click(w, "menu_file_save");
+		Assert.InRange(new Bitmap(p2 + ".jpg").GetPixel(5, 5).R, 0, 60);
+		Assert.False(File.Exists(p2 + ".bmp"));
 		Assert.Equal(p2 + ".jpg", ((MenuItem)App.Get(w, "menu_file_ru_0")).Text);
 		Assert.Equal(p1, ((MenuItem)App.Get(w, "menu_file_ru_1")).Text);
 		App.Click(w, "menu_file_ru_1");
