@@ -50,6 +50,7 @@ public class JobTests
 		Assert.Single(main_ctr_window.bmp.msg_log);
 		Assert.Equal(235, new Bitmap(p1).GetPixel(5, 5).R);
 		string p2 = Path.Combine(Path.GetDirectoryName(p1), "file2");
+		File.Delete(p2 + ".bmp");
 		App.Call(w, "sav_st_cut", p2 + ".jpg", w.sav_ps, 2);
 		Assert.True(File.Exists(p2 + ".jpg"));
 		w.load_st_cut(p2 + ".jpg");
