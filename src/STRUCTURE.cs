@@ -39,7 +39,7 @@ public struct msg_data
 	}
 
 	/// <summary>
-	/// in_log_flg is accepted but not stored, so lg_flg keeps whatever value it had before.
+	/// in_log_flg is stored in lg_flg.
 	/// </summary>
 	public void dt_set_st_cut(string in_type, int in_ps_add, int in_data, int in_pr_flg, int in_log_flg, bool in_wz_flg)
 	{
@@ -48,6 +48,7 @@ public struct msg_data
 		data = new int[in_data];
 		dtst = "";
 		pr_flg = in_pr_flg;
+		lg_flg = in_log_flg;
 		wz_flg = in_wz_flg;
 	}
 

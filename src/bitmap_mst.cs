@@ -156,7 +156,7 @@ public class bitmap_mst : bitmap_super
 				break;
 			case "ACS":	//命令ファイル保存
 				int[] acs_in_dt = new int[100];
-				in_msg.data.CopyTo(acs_in_dt, 2);
+				Array.Copy(in_msg.data, 2, acs_in_dt, 0, 100);
 				cvt_acs(in_msg.dtst, in_msg.data[0], in_msg.data[1], acs_in_dt);
 				break;
 		}
@@ -178,7 +178,7 @@ public class bitmap_mst : bitmap_super
 			case "ACT":
 			case "LOG":
 				//命令文の最後まで行っていないなら
-				if (msg_cvt.Length >= cvt_act_cnt)
+				if (msg_cvt.Length > cvt_act_cnt)
 				{
 					//各命令の処理が終わったら
 					if (cvt_don_pt(msg_cvt[cvt_act_cnt]) == 100)
@@ -200,10 +200,8 @@ public class bitmap_mst : bitmap_super
 				}
 				else
 				{
-					//命令文の最後までいったら変換完了にする
+					//命令文の最後までいったら変換完了にする（各命令は実行時に履歴に追加済み）
 					cvt_no_pr = 100;
-					//命令語履歴に追加
-					msg_log_set(msg_cvt[cvt_act_cnt]);
 				}
 				break;
 			// Any other command runs directly, one pattern per call, and its progress is returned.
@@ -254,6 +252,9 @@ public class bitmap_mst : bitmap_super
 		mg_clone_bmp_bg.DrawImage(ima_clone_msk_fg
 																										, rect, 0, 0, ima_clone_msk_fg.Width, ima_clone_msk_fg.Height
 																										, GraphicsUnit.Pixel, ia);
+		mg_clone_bmp_bg.Dispose();
+		clone_msk_fg.Dispose();
+		ia.Dispose();
 		return clone_bmp_bg;
 	}
 
@@ -286,9 +287,9 @@ public class bitmap_mst : bitmap_super
 		Point to_p = new Point();
 		to_p.X = in_xy_to.X;
 		to_p.Y = in_xy_to.Y;
-		// Checks the same X twice; a line whose first point has X of 0 is treated as not started.
+		// A first point of (0,0) means the line has not started.
 		// Grows the polyline by one point per call by reallocating the array.
-		if (pen_line[0].X != 0 && pen_line[0].X != 0)
+		if (pen_line[0].X != 0 || pen_line[0].Y != 0)
 		{
 			Point[] pen_temp = new Point[pen_line.Length + 1];
 			Array.Copy(pen_line, pen_temp, pen_line.Length);
@@ -315,9 +316,12 @@ public class bitmap_mst : bitmap_super
 				fs = new System.IO.FileStream(in_FileName, System.IO.FileMode.Open,
 								System.IO.FileAccess.Read);
 				// The Bitmap is copied from the stream image so the file can be closed afterwards
-				// without leaving the Bitmap tied to the stream.
-				ope_bmp = new Bitmap(Image.FromStream(fs));
-				fs.Close();
+				// without leaving the Bitmap tied to the stream; a decode error closes it too.
+				using (fs)
+				using (Image fs_img = Image.FromStream(fs))
+				{
+					ope_bmp = new Bitmap(fs_img);
+				}
 			}
 			catch
 			{
@@ -432,8 +436,9 @@ public class bitmap_mst : bitmap_super
 		Color pix_data = new Color();
 		clr_dt clr = new clr_dt();
 		// Samples a square of roughly tgt_rng pixels centred on x,y; outside positions reuse the
-		// last in-bounds colour. An odd tgt_rng visits (tgt_rng+1)^2 pixels but divides by
-		// tgt_rng^2, and a tgt_rng of 0 divides by zero.
+		// last in-bounds colour. The square is tgt_rng/2*2+1 pixels wide, so an even tgt_rng
+		// visits one row and column more.
+		int rng_w = tgt_rng / 2 * 2 + 1;
 		for (int rng_x = 0 - (tgt_rng) / 2; rng_x <= tgt_rng / 2; rng_x++)
 		{
 			for (int rng_y = 0 - (tgt_rng) / 2; rng_y <= tgt_rng / 2; rng_y++)
@@ -448,9 +453,9 @@ public class bitmap_mst : bitmap_super
 				clr.B += pix_data.B;
 			}
 		}
-		clr.R = clr.R / (tgt_rng * tgt_rng);
-		clr.G = clr.G / (tgt_rng * tgt_rng);
-		clr.B = clr.B / (tgt_rng * tgt_rng);
+		clr.R = clr.R / (rng_w * rng_w);
+		clr.G = clr.G / (rng_w * rng_w);
+		clr.B = clr.B / (rng_w * rng_w);
 		clr.clr_rmt_cvt();
 		return clr.clr_output();
 	}
@@ -508,6 +513,9 @@ public class bitmap_mst : bitmap_super
 		}
 		//文字列の描画
 		gra.DrawString(str_label, fn, brush, px_x, px_y);
+		gra.Dispose();
+		brush.Dispose();
+		fn.Dispose();
 	}
 
 	//命令ファイルを読み込み

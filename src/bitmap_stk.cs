@@ -67,6 +67,7 @@ public class bitmap_stk : bitmap_super
 		bitmap = new Bitmap(in_w, in_h, PixelFormat.Format24bppRgb);
 		Graphics g = Graphics.FromImage(bitmap);
 		g.Clear(Color.White);
+		g.Dispose();
 		cvt_cel_wh(in_don_cel);
 	}
 
@@ -86,5 +87,6 @@ public class bitmap_stk : bitmap_super
 			case 2:
 				break;
 		}
+		g.Dispose();
 	}
 }

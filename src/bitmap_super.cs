@@ -384,6 +384,8 @@ public partial class bitmap_super
 
         Rectangle rct = new Rectangle(0, 0, don_bitmap.Width, don_bitmap.Height);
         tgt_bitmap = don_bitmap.Clone(rct, PixelFormat.Format24bppRgb);
+        gh.Dispose();
+        don_bitmap.Dispose();
 
     }
 
@@ -708,8 +710,8 @@ public partial class bitmap_super
 
         for (int cnt = 0; cnt < 255; cnt++)
         {
-            // In C#, ^ is bitwise XOR, not a power.
-            don_line[cnt] = ((int)(ps * cnt)) ^ -2;
+            // Gamma curve: the level raised to the power ps on the 0..255 scale.
+            don_line[cnt] = (int)(Math.Pow(cnt / 255.0, ps) * 255);
             if (don_line[cnt] > 255)
             {
                 don_line[cnt] = 255;
@@ -718,6 +720,8 @@ public partial class bitmap_super
             {
                 don_line[cnt] = 0;
             }
+            // cvt_ICT adds the entry to the level, so the target is stored as an offset.
+            don_line[cnt] -= cnt;
         }
         don_line[256] = 1;
         don_line[257] = 0;
@@ -928,6 +932,7 @@ public partial class bitmap_super
 
 
 
+    static Random niz_rdm = new Random();
     /// <summary>
     /// Mode 0 draws independent noise for each channel, which gives colour noise. Other modes use
     /// one value for all three channels, which gives grey noise. cvt_ps is the noise share in
@@ -940,9 +945,9 @@ public partial class bitmap_super
 
         double ps = (double)cvt_ps / 100;
         double don;
-        // A new Random per call is seeded from the clock, so tiles processed within the same tick
-        // get the same noise pattern.
-        Random rdm = new Random();
+        // One generator for every tile: a new Random per tile, seeded from the clock, would repeat
+        // the same noise in tiles processed within the same tick.
+        Random rdm = niz_rdm;
 
 
         Rectangle rct = new Rectangle(tgt_ptn.x, tgt_ptn.y, tgt_ptn.w, tgt_ptn.h);
@@ -1038,6 +1043,9 @@ public partial class bitmap_super
             }
 
         }
+        g.Dispose();
+        in_pen.Dispose();
+        don_br.Dispose();
 
     }
 
@@ -1664,8 +1672,8 @@ public partial class bitmap_super
         if (xx  < 0) { end_ptn.w = 0 - xx ; }
         if (yy  < 0) { end_ptn.h = 0 - yy ; }
 
-        if (tgt_ptn.x + ww >= bitmap.Width) { end_ptn.w = tgt_ptn.x + ww - bitmap.Width - 1; }
-        if (tgt_ptn.y + hh >= bitmap.Height) { end_ptn.h = tgt_ptn.y + hh - bitmap.Height - 1; }
+        if (xx + ww > bitmap.Width) { end_ptn.w = xx + ww - bitmap.Width; }
+        if (yy + hh > bitmap.Height) { end_ptn.h = yy + hh - bitmap.Height; }
 
         return end_ptn;
     }

@@ -109,6 +109,17 @@ public class CoreTests
 	}
 
 	[Fact]
+	public void History_replay_ends_after_its_last_command()
+	{
+		bitmap_mst b = Load("log.bmp");
+		Run(b, Msg("NGA", 1));
+		Run(b, Msg("LOG", 1));
+		Assert.Equal(100, b.cvt_mst());
+		Is(L, b, 5, 5);
+		Assert.Single(b.msg_log);
+	}
+
+	[Fact]
 	public void Hue_saturation_intensity_round_trip()
 	{
 		bitmap_mst b = Load("hsi.bmp");
@@ -135,6 +146,10 @@ public class CoreTests
 		Is(Color.FromArgb(30, 50, 210), b, 5, 5);
 		Run(b, Msg("GKH", 50));
 		Is(Color.FromArgb(80, 100, 255), b, 5, 5);
+		// gamma 0.5 brightens the dark levels most
+		b = Load("gnm.bmp");
+		b.cvt_GNM(new ptn_data { w = 40, h = 30 });
+		Is(Color.FromArgb(71, 100, 225), b, 5, 5);
 	}
 
 	[Fact]
