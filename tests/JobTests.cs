@@ -20,6 +20,27 @@ static class Jobs
 		}
 		Application.DoEvents();
 	}
+
+	// Runs the action, answering each message box it shows; returns how many it showed.
+	public static int Answer(DialogResult answer, Action action)
+	{
+		int asked = 0;
+		Timer t = new Timer();
+		t.Interval = 200;
+		t.Tick += (s, e) =>
+		{
+			foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+				if (f.Visible && f.GetType().Name.Contains("MessageBox"))
+				{
+					asked++;
+					f.DialogResult = answer;
+				}
+		};
+		t.Start();
+		action();
+		t.Stop();
+		return asked;
+	}
 }
 
 // One test a job (or a group of related jobs) of the menus and toolbar, through the handlers the
@@ -68,12 +89,30 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Dropped_file_opens()
+	public void Dropped_file_opens_after_the_save_prompt()
 	{
-		main_ctr_window w = App.Start();
+		main_ctr_window w = App.Open("drop0.bmp");
+		string p0 = main_ctr_window.bmp.tgt_FileName;
+		App.Click(w, "menu_nga");
 		string p = App.Image("drop.bmp");
-		App.Call(w, "panel_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { p }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+		DragEventArgs drop = new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { p }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
+		Assert.Equal(1, Jobs.Answer(DialogResult.Cancel, () => App.Call(w, "panel_DragDrop", null, drop)));
+		Assert.Equal(p0, main_ctr_window.bmp.tgt_FileName);
+		Assert.Equal(1, Jobs.Answer(DialogResult.No, () => App.Call(w, "panel_DragDrop", null, drop)));
 		Assert.Equal(p, main_ctr_window.bmp.tgt_FileName);
+	}
+
+	[Fact]
+	public void Text_request_takes_its_font_name_and_a_size_of_at_least_one()
+	{
+		main_ctr_window w = App.Open("str.bmp");
+		int[] dt = new int[10];
+		dt[7] = 1;
+		w.pre_dsp_ps = 50;
+		App.Call(w, "pre_dsp_set");
+		w.cvt_STR("Serif,abc,", dt);
+		Assert.Equal("Serif", w.font_name_str);
+		Assert.Equal(1, w.fnt_str.Size);
 	}
 
 	[Fact]
@@ -112,6 +151,11 @@ public class JobTests
 		Assert.Equal((220, 120, 60), (w.clr_ms.R, w.clr_ms.G, w.clr_ms.B));
 		Assert.Equal(220, ((photo_clr_mn)App.Get(w, "photo_clr1")).clr_ss.R);
 		Assert.EndsWith("X:30 Y:10", ((Label)App.Get(w, "label1")).Text);
+		// an even range samples a square one pixel wider
+		w.clr_get_rng = 2;
+		Jobs.Drag(w, new Point(5, 10), new Point(5, 10));
+		w.clr_get_rng = 5;
+		Assert.Equal((20, 40, 200), (w.clr_ms.R, w.clr_ms.G, w.clr_ms.B));
 	}
 
 	[Fact]
@@ -296,24 +340,10 @@ public class ExitTests
 	{
 		main_ctr_window w = App.Open("exit.bmp");
 		App.Click(w, "menu_nga");
-		int asked = 0;
-		Timer t = new Timer();
-		t.Interval = 200;
-		t.Tick += (s, e) =>
-		{
-			foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-				if (f.Visible && f.GetType().Name.Contains("MessageBox"))
-				{
-					asked++;
-					f.DialogResult = DialogResult.No;
-				}
-		};
 		// the run's one window stays open: closing is cancelled after the program's own handler
 		System.ComponentModel.CancelEventHandler keep = (s, e) => e.Cancel = true;
 		w.Closing += keep;
-		t.Start();
-		App.Click(w, "menu_close");
-		t.Stop();
+		int asked = Jobs.Answer(DialogResult.No, () => App.Click(w, "menu_close"));
 		w.Closing -= keep;
 		Assert.Equal(1, asked);
 	}

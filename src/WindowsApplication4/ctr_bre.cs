@@ -409,7 +409,8 @@ namespace WindowsApplication4
                 {
                     // Each preview starts from a fresh clone of the current, already shifted
                     // image. It shows the result of one more click at the current slider step, and
-                    // the shared image is never changed.
+                    // the shared image is never changed. The clone of the last call is released.
+                    this.bmp_snl_ptn[ptn, ptn_rgb]?.Dispose();
                     this.bmp_snl_ptn[ptn, ptn_rgb] = this.tgt_bmp_snl.Clone(this.rct, Imaging.PixelFormat.Format24bppRgb);
                     this.cvt_rgb(this.bmp_snl_ptn[ptn, ptn_rgb], this.add_rng(this.cvt_clr_ptn[ptn, ptn_rgb]));
                     if ((ptn == 0) && (ptn_rgb == 0))
@@ -439,9 +440,11 @@ namespace WindowsApplication4
                 }
             }
             this.pictureBox_000.Image = this.tgt_bmp_snl;
+            this.tgt_bmp_snl_prs?.Dispose();
             this.tgt_bmp_snl_prs = this.tgt_bmp_snl.Clone(this.rct, Imaging.PixelFormat.Format24bppRgb);
             this.cvt_rgb(this.tgt_bmp_snl_prs, this.add_rng(this.cvt_clr_ptn_prs));
             this.pictureBox_prs.Image = this.tgt_bmp_snl_prs;
+            this.tgt_bmp_snl_mns?.Dispose();
             this.tgt_bmp_snl_mns = this.tgt_bmp_snl.Clone(this.rct, Imaging.PixelFormat.Format24bppRgb);
             this.cvt_rgb(this.tgt_bmp_snl_mns, this.add_rng(this.cvt_clr_ptn_mns));
             this.pictureBox_mns.Image = this.tgt_bmp_snl_mns;

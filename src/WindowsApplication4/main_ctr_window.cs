@@ -2976,7 +2976,8 @@ namespace WindowsApplication4
 			pt_xy.Y=e.Y;
 			mouse_rmt();
 			// The Graphics object is kept and used for live drawing during MouseMove; it is made
-			// again on every press.
+			// again on every press, and the one of the last press is released.
+			if (g!=null) g.Dispose();
 			g= pictureBox3.CreateGraphics();
 			
 			dsp_flg=true;
@@ -3190,6 +3191,7 @@ namespace WindowsApplication4
 				{
 
 					case "PEN"://ペン使用
+						pen_pt.Dispose();
 						pen_pt =new Pen(Color.FromArgb(clr_ms.R,clr_ms.G,clr_ms.B),pw);
 
 						pen_pt.StartCap=LineCap.Round;
@@ -3209,12 +3211,14 @@ namespace WindowsApplication4
 						tgt_grph.DrawRectangle(pen_stk,(int)(rct_fr.X*bmp_pre.dsp_ps),(int)(rct_fr.Y*bmp_pre.dsp_ps),(int)((rct_to.X-rct_fr.X)*bmp_pre.dsp_ps),(int)((rct_to.Y-rct_fr.Y)*bmp_pre.dsp_ps));  
 						break;
 					case "SSP":
+						pen_pt.Dispose();
 						pen_pt =new Pen(Color.FromArgb(stk_clr.R,stk_clr.G,stk_clr.B),pw);
 						pen_pt.StartCap=LineCap.Round;
 						pen_pt.EndCap=LineCap.Round;
 						tgt_grph.DrawLines(pen_pt,pen_line_wz_set());
 						break;
 					case "SSE":
+						pen_pt.Dispose();
 						pen_pt =new Pen(Color.White,pw);
 						pen_pt.StartCap=LineCap.Round;
 						pen_pt.EndCap=LineCap.Round;
@@ -3228,9 +3232,8 @@ namespace WindowsApplication4
 		//--里の座標計算
 		private void pen_line_set(Point tgt_pt)
 		{
-			// Both tests read X, so a stroke whose first point lies at X 0 starts again at every
-			// move.
-			if (pen_line_stk[0].X!=0 && pen_line_stk[0].X!=0)
+			// A first point of (0,0) means the stroke has not started.
+			if (pen_line_stk[0].X!=0 || pen_line_stk[0].Y!=0)
 			{
 				Point[] wk_pt;
 				
@@ -3269,8 +3272,8 @@ namespace WindowsApplication4
 		//------HI.exHIゴミス要求----
 		public void cvt_STR(string in_ctt,int[] in_msg_dt)
 		{
-			// Takes the text between the first and second commas of in_ctt; a string with fewer
-			// than two commas throws.
+			// The font name comes before the first comma of in_ctt and the text between the first
+			// and second commas; a string with fewer than two commas throws.
 			int p1=0;
 			int p2=in_ctt.IndexOf(",");
 			p1+=p2+1;
@@ -3278,7 +3281,7 @@ namespace WindowsApplication4
 			str_ctt=in_ctt.Substring(p1,p2);
 			// ﾌｫﾝﾄ状態の設定
 
-			font_name_str=in_ctt.Substring(p1,p2);
+			font_name_str=in_ctt.Substring(0,p1-1);
 
 			// in_msg_dt[8] holds the style code, where 3 means bold and italic; any other value
 			// leaves the last style in place.
@@ -3304,9 +3307,9 @@ namespace WindowsApplication4
 
 
 			int wk2;
-			// The font size is scaled to the preview, and a result of zero or less becomes 0.
+			// The font size is scaled to the preview, and a result of zero or less becomes 1.
 			wk2=(int)((int)(size_str)*bmp_pre.dsp_ps);
-			if (wk2<=0) wk2=0;
+			if (wk2<=0) wk2=1;
 			fnt_str= new Font(font_name_str,wk2,stl_str);
 
 			//塗り潰し状態の設定
@@ -4297,9 +4300,8 @@ namespace WindowsApplication4
 		private void panel_DragDrop(object sender, System.Windows.Forms.DragEventArgs e)
 		{
 			string[] aryFileName=(string[])e.Data.GetData(DataFormats.FileDrop,false);
-			// Only the first dropped file is opened; unlike the menu paths, no save prompt comes
-			// first.
-			load_st_cut(aryFileName[0]);
+			// Only the first dropped file is opened, after the same save prompt as the menu paths.
+			if (cvt_close_file_save_chk()) load_st_cut(aryFileName[0]);
 		}
 
 		//---ファイル開く処理　ファイルを開くボタンのイベント
@@ -4775,8 +4777,9 @@ namespace WindowsApplication4
 			menuItem_pen_sz8.Checked=false;
 			menuItem_pen_sz9.Checked=false;
 			menuItem_pen_sz10.Checked=false;
-			// Widths 20, 40 and 80 leave every menu item unchecked because those items are not in
-			// this list.
+			menuItem_pen_sz20.Checked=false;
+			menuItem_pen_sz40.Checked=false;
+			menuItem_pen_sz80.Checked=false;
 			switch(sz)
 			{
 				case 1:
@@ -4808,6 +4811,15 @@ namespace WindowsApplication4
 					break;
 				case 10:
 					menuItem_pen_sz10.Checked=true;
+					break;
+				case 20:
+					menuItem_pen_sz20.Checked=true;
+					break;
+				case 40:
+					menuItem_pen_sz40.Checked=true;
+					break;
+				case 80:
+					menuItem_pen_sz80.Checked=true;
 					break;
 			}
 			if (save_flg)
@@ -4936,8 +4948,7 @@ namespace WindowsApplication4
 
 			if (save_flg)
 			{
-				// Writes the preview mode, not msk_flg, into slot 6.
-				set_list_min[6]=pre_dsp_mode;
+				set_list_min[6]=msk_flg;
 				set_save();
 			}
 		}

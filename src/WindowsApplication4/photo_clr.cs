@@ -116,6 +116,7 @@ namespace WindowsApplication4
 				Brush Brush_col=new SolidBrush(Color.FromArgb(clr_ss.R,clr_ss.G,clr_ss.B));
 				graph.FillRectangle(Brush_col,1,1,14,14);
 				graph.DrawRectangle(pen_RGB,1,1,14,14);
+				Brush_col.Dispose();
 
 				// Bars are scaled by 0.1, so a channel of 255 gives a bar 25 pixels wide.
 				graph.FillRectangle((Brush)Brush_R,20,0,(int)(clr_ss.R*0.1),5);
@@ -151,6 +152,9 @@ namespace WindowsApplication4
 				graph.DrawString(("H:"+clr_ss.H),def_Font,(Brush)Brush_RGB,250,1);
 				graph.DrawString(("S:"+clr_ss.S),def_Font,(Brush)Brush_RGB,300,1);
 				graph.DrawString(("I:"+clr_ss.I),def_Font,(Brush)Brush_RGB,350,1);
+				Brush_H.Dispose();
+				Brush_I.Dispose();
+				Brush_S.Dispose();
 			}
 			// Called on both branches so subclasses can always draw on top, even when no colour is
 			// selected.

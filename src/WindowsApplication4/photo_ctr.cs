@@ -57,6 +57,10 @@ namespace WindowsApplication4 {
                 if (components != null) {
                     components.Dispose();
                 }
+                picture.Image = null;
+                foreach (IDisposable gdi in new IDisposable[] { def_Font, min_Font, def_Brush, pen_bd, pen_tgt, pen_R, pen_G, pen_B, pen_RGB, pen_R_BK, pen_G_BK, pen_B_BK, pen_RGB_BK, Brush_R, Brush_G, Brush_B, Brush_BK, Brush_RGB, graph, bmap }) {
+                    if (gdi != null) gdi.Dispose();
+                }
             }
             base.Dispose( disposing );
         }
@@ -141,12 +145,14 @@ namespace WindowsApplication4 {
             this.Height = cvt_h;
             picture.Width = cvt_w;
             picture.Height = cvt_h;
+            if (graph != null) graph.Dispose();
             bmap = new Bitmap(cvt_w, cvt_h);
             bmap.MakeTransparent(Color.White);
             graph = Graphics.FromImage(bmap);
         }
 
         public void dsp_photo() {
+            graph.Dispose();
             graph = Graphics.FromImage(bmap);
 
             // Clears to transparent each redraw, so subclasses must repaint everything in
@@ -263,12 +269,12 @@ namespace WindowsApplication4 {
                 mouse_on_flg = true;
 
                 mouse_down_photo_dsp();
+                event_mouse_down_photo_dsp();
             }else{
                 mouse_rev_on_flg = true;
                 mouse_down_rev_photo_dsp();
+                event_mouse_down_rev_photo_dsp();
             }
-
-            event_mouse_down_photo_dsp();
 
             dsp_photo();
         }
@@ -278,6 +284,7 @@ namespace WindowsApplication4 {
 
             if(mouse_on_flg == true){
                 mouse_drg_photo_dsp();
+                event_mouse_drg_photo_dsp();
 
                 dsp_photo();
             }
@@ -323,7 +330,7 @@ namespace WindowsApplication4 {
             if(pt_tgt_code > -1){
                 ary_del(ref x_pt, pt_tgt_code);
                 ary_del(ref y_pt, pt_tgt_code);
-                pt_tgt_code = 0;
+                pt_tgt_code = -1;
             }
         }
 
@@ -502,7 +509,11 @@ namespace WindowsApplication4 {
                             new Point(gx_cvt(tgt_cnt-wh), gy_cvt(h_gh+wh)),
                             new Point(gx_cvt(tgt_cnt+wh), gy_cvt(h_gh+wh))};
 
-            graph.DrawPolygon(pen_bd, pt);
+            graph.DrawPolygon(clr_code_cvt(color_code), pt);
+
+            if(ctt != "-"){
+                dsp_string(Brush_RGB, tgt_cnt+wh, h_gh+wh, ctt);
+            }
         }
 
         protected void dsp_rgb_line(int color_code, double in_x_fr, double in_y_fr, double in_x_to, double in_y_to, string ctt) {
@@ -553,7 +564,7 @@ namespace WindowsApplication4 {
                 break;
                 case 1:
                     graph.FillEllipse(Brush_BK, x, y-h, w, h);
-                    graph.DrawEllipse(pen_R, x, y-h, w, h);
+                    graph.DrawEllipse(pen, x, y-h, w, h);
                 break;
                 case 2:
                     Point[] pt ={new Point(x+w/2, y-h),

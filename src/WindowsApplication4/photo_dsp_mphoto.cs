@@ -136,8 +136,7 @@ namespace WindowsApplication4
 					{
 						if (xy_dsp_flg)
 						{
-							// Starts at index 1, so point 0 is never drawn in DEF mode.
-							for (int i=1;i<=x_pt.Length-1;i++)
+							for (int i=0;i<=x_pt.Length-1;i++)
 							{
 								graph.DrawRectangle(pen_R,x_pt[i]-pt_tgt_rg_x/2,y_pt[i]-pt_tgt_rg_y/2,pt_tgt_rg_x,pt_tgt_rg_y);
 								graph.DrawString("pt:"+i,def_Font,(Brush)Brush_R,x_pt[i]+pt_tgt_rg_x/2+5,y_pt[i]+pt_tgt_rg_y/2+5);
