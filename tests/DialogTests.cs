@@ -165,6 +165,8 @@ public class DialogTests
 	public void Preview_open_lists_the_folder_and_opens_the_chosen_file()
 	{
 		main_ctr_window w = App.Open("pop1.bmp");
+		string p1 = main_ctr_window.bmp.tgt_FileName;
+		App.Click(w, "menu_nga");
 		string p2 = App.Image("pop2.bmp");
 		Assert.True(((MenuItem)App.Get(w, "menu_file_open_pre")).Visible);
 		App.Click(w, "menu_file_open_pre");
@@ -174,7 +176,10 @@ public class DialogTests
 		Assert.Contains("pop2.bmp", list.Items.Cast<object>().Select(o => (string)o));
 		list.SelectedItem = "pop2.bmp";
 		Assert.Equal(40, ((photo_dsp_mphoto)App.Get(d, "photo_dsp_mphoto1")).bmap_photo.Width);
-		App.Press(d, "button_lod");
+		// a changed image asks first, and Cancel keeps it
+		Assert.Equal(1, Jobs.Answer(DialogResult.Cancel, () => App.Press(d, "button_lod")));
+		Assert.Equal(p1, main_ctr_window.bmp.tgt_FileName);
+		Assert.Equal(1, Jobs.Answer(DialogResult.No, () => App.Press(d, "button_lod")));
 		Assert.EndsWith("file name : pop2", w.Text);
 		Assert.Equal(p2, main_ctr_window.bmp.tgt_FileName);
 	}

@@ -157,10 +157,10 @@ namespace WindowsApplication4
 				file_list_set(myDlg.SelectedPath);
 			}
 		}
-		//選択したファイルをメイン画面で開く
+		//選択したファイルをメイン画面で開く（更新した画像は先に保存を確認）
 		private void button_lod_Click(object sender, EventArgs e)
 		{
-			if (listBox_file.SelectedIndex < 0) return;
+			if (listBox_file.SelectedIndex < 0 || !ctr_formObject.cvt_close_file_save_chk()) return;
 			this.Visible = false;
 			ctr_formObject.load_st_cut(file_list[listBox_file.SelectedIndex]);
 		}

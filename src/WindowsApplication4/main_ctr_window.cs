@@ -4376,7 +4376,7 @@ namespace WindowsApplication4
 		}//cvt_file_sav_open
 
 		//閉じる時の保存処理
-		private bool cvt_close_file_save_chk()
+		public bool cvt_close_file_save_chk()
 		{
 
 
