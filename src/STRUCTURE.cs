@@ -169,39 +169,39 @@ public struct msg_data
 	/// </summary>
 	public string cvt_msg_str(int str_mode)
 	{
-		string result = "";
-		string text = "";
+		string title = "";
+		string summary = "";
 		switch (name)
 		{
 			case "RGB":
-				result = "カラ－バランス";
-				text = text + "　赤(R)要素　変換:" + data[0] + "\r\n";
-				text = text + "　緑(G)要素　変換:" + data[1] + "\r\n";
-				text = text + "　青(B)要素　変換:" + data[2] + "\r\n";
+				title = "カラ－バランス";
+				summary += "　赤(R)要素　変換:" + data[0] + "\r\n";
+				summary += "　緑(G)要素　変換:" + data[1] + "\r\n";
+				summary += "　青(B)要素　変換:" + data[2] + "\r\n";
 				if (data[3] == 1)
 				{
-					text += "マスク";
+					summary += "マスク";
 				}
 				break;
 			case "MPT":
-				result = "マスク範囲塗りつぶし";
-				text = text + "　赤(R):" + data[0] + "\r\n";
-				text = text + "　緑(G):" + data[1] + "\r\n";
-				text = text + "　青(B):" + data[2] + "\r\n";
+				title = "マスク範囲塗りつぶし";
+				summary += "　赤(R):" + data[0] + "\r\n";
+				summary += "　緑(G):" + data[1] + "\r\n";
+				summary += "　青(B):" + data[2] + "\r\n";
 				break;
 			case "ICT":
-				result = "明るさ・コントラスト";
-				text = text + "  　　　明るさ:" + data[256] + "\r\n";
-				text = text + "　コントラスト:" + data[257] + "\r\n";
+				title = "明るさ・コントラスト";
+				summary += "  　　　明るさ:" + data[256] + "\r\n";
+				summary += "　コントラスト:" + data[257] + "\r\n";
 				break;
 			case "HSI":
-				result = "色相・明度・彩度　変換";
-				text = text + "　色相(H)要素　変換:" + data[0] + "\r\n";
-				text = text + "　彩度(S)要素　変換:" + data[1] + "\r\n";
-				text = text + "　明度(I)要素　変換:" + data[2] + "\r\n";
+				title = "色相・明度・彩度　変換";
+				summary += "　色相(H)要素　変換:" + data[0] + "\r\n";
+				summary += "　彩度(S)要素　変換:" + data[1] + "\r\n";
+				summary += "　明度(I)要素　変換:" + data[2] + "\r\n";
 				if (data[3] == 1)
 				{
-					text += "マスク";
+					summary += "マスク";
 				}
 				break;
 			case "TCV":
@@ -209,333 +209,333 @@ public struct msg_data
 				// summary text.
 				if (data[256] == 4)
 				{
-					result = "コントラスト補正";
+					title = "コントラスト補正";
 					break;
 				}
-				result = "ト－ンカ－ブ";
+				title = "ト－ンカ－ブ";
 				switch (data[256])
 				{
 					case 0:
-						text = "通常　変換";
+						summary = "通常　変換";
 						break;
 					case 1:
-						text = "赤(R)要素　変換\r\n";
+						summary = "赤(R)要素　変換\r\n";
 						break;
 					case 2:
-						text = "緑(G)要素　変換\r\n";
+						summary = "緑(G)要素　変換\r\n";
 						break;
 					case 3:
-						text = "青(B)要素　変換\r\n";
+						summary = "青(B)要素　変換\r\n";
 						break;
 				}
 				if (data[257] == 1)
 				{
-					text += "マスク";
+					summary += "マスク";
 				}
 				break;
 			case "HST":
-				result = "ヒストグラム";
+				title = "ヒストグラム";
 				switch (data[256])
 				{
 					case 0:
-						text = "通常　変換";
+						summary = "通常　変換";
 						break;
 					case 1:
-						text = "赤(R)要素　変換\r\n";
+						summary = "赤(R)要素　変換\r\n";
 						break;
 					case 2:
-						text = "緑(G)要素　変換\r\n";
+						summary = "緑(G)要素　変換\r\n";
 						break;
 					case 3:
-						text = "青(B)要素　変換\r\n";
+						summary = "青(B)要素　変換\r\n";
 						break;
 				}
 				if (data[257] == 1)
 				{
-					text += "マスク";
+					summary += "マスク";
 				}
 				break;
 			case "CLR":
-				result = "色かぶり修正";
-				text += "　サンプル color:\r\n";
-				text = text + "　赤(R)要素　変換:" + data[0] + "\r\n";
-				text = text + "　緑(G)要素　変換:" + data[1] + "\r\n";
-				text = text + "　青(B)要素　変換:" + data[2] + "\r\n";
-				text += "    \r\n";
-				text += "　目標 color:\r\n";
-				text = text + "　赤(R)要素　変換:" + data[3] + "\r\n";
-				text = text + "　緑(G)要素　変換:" + data[4] + "\r\n";
-				text = text + "　青(B)要素　変換:" + data[5] + "\r\n";
-				text += "    \r\n";
-				text = text + "　明度　適応率:" + data[6] + "\r\n";
-				text += "    \r\n";
-				text = text + "　色相　適応率:" + data[7] + "\r\n";
+				title = "色かぶり修正";
+				summary += "　サンプル color:\r\n";
+				summary += "　赤(R)要素　変換:" + data[0] + "\r\n";
+				summary += "　緑(G)要素　変換:" + data[1] + "\r\n";
+				summary += "　青(B)要素　変換:" + data[2] + "\r\n";
+				summary += "    \r\n";
+				summary += "　目標 color:\r\n";
+				summary += "　赤(R)要素　変換:" + data[3] + "\r\n";
+				summary += "　緑(G)要素　変換:" + data[4] + "\r\n";
+				summary += "　青(B)要素　変換:" + data[5] + "\r\n";
+				summary += "    \r\n";
+				summary += "　明度　適応率:" + data[6] + "\r\n";
+				summary += "    \r\n";
+				summary += "　色相　適応率:" + data[7] + "\r\n";
 				if (data[8] == 1)
 				{
-					text += "マスク";
+					summary += "マスク";
 				}
 				break;
 			case "BRE":
-				result = "バリエ－ション";
-				text = text + "　赤(R)要素　変換:" + data[0] + "\r\n";
-				text = text + "　緑(G)要素　変換:" + data[1] + "\r\n";
-				text = text + "　青(B)要素　変換:" + data[2] + "\r\n";
+				title = "バリエ－ション";
+				summary += "　赤(R)要素　変換:" + data[0] + "\r\n";
+				summary += "　緑(G)要素　変換:" + data[1] + "\r\n";
+				summary += "　青(B)要素　変換:" + data[2] + "\r\n";
 				break;
 			case "BKS":
 				// data[1] is the sharpen share and data[2] the blur share, as cvt_BKS reads them. No
 				// branch matches when both are 0, so the title stays empty unless data[0] is 2, 4 or 5.
 				if (data[1] > 0 && data[2] == 0)
 				{
-					result = "シャ－プ";
+					title = "シャ－プ";
 				}
 				if (data[1] == 0 && data[2] > 0)
 				{
-					result = "ぼかし";
+					title = "ぼかし";
 				}
 				if (data[1] > 0 && data[2] > 0)
 				{
-					result = "ポ－トレ－トシャ－プ";
+					title = "ポ－トレ－トシャ－プ";
 				}
 				switch (data[0])
 				{
 					case 0:
-						text = "（通常）";
+						summary = "（通常）";
 						break;
 					case 1:
-						text = "（強）";
+						summary = "（強）";
 						break;
 					// Modes 2, 4 and 5 replace the title chosen from the strengths above.
 					case 2:
-						result = "ノイズ除去";
+						title = "ノイズ除去";
 						break;
 					case 4:
-						result = "ラプシアン";
+						title = "ラプシアン";
 						break;
 					case 5:
-						result = "輪郭線";
+						title = "輪郭線";
 						break;
 				}
 				break;
 			case "BSD":
-				result = "振動";
-				text = text + "変換率：" + data[1] + "Pixel\r\n";
-				text += "変換方向:";
+				title = "振動";
+				summary += "変換率：" + data[1] + "Pixel\r\n";
+				summary += "変換方向:";
 				switch (data[0])
 				{
 					case 0:
-						text += "左右";
+						summary += "左右";
 						break;
 					case 1:
-						text += "上下";
+						summary += "上下";
 						break;
 				}
 				break;
 			case "GSK":
-				result = "減色";
+				title = "減色";
 				break;
 			case "MNK":
-				result = "モノクロ";
+				title = "モノクロ";
 				break;
 			case "NGA":
-				result = "ネガ反転";
+				title = "ネガ反転";
 				break;
 			case "GKH":
-				result = "逆光補正";
+				title = "逆光補正";
 				break;
 			case "NKT":
-				result = "二階調";
-				text = text + "　分岐値:" + data[0] + "\r\n";
+				title = "二階調";
+				summary += "　分岐値:" + data[0] + "\r\n";
 				break;
 			case "NIZ":
-				result = "ノイズ";
+				title = "ノイズ";
 				switch (data[0])
 				{
 					case 0:
-						text = "カラ－\r\n";
+						summary = "カラ－\r\n";
 						break;
 					case 1:
-						text = "モノクロ\r\n";
+						summary = "モノクロ\r\n";
 						break;
 				}
-				text = text + "適応率：" + data[1] + "% \r\n";
+				summary += "適応率：" + data[1] + "% \r\n";
 				break;
 			case "ROL":
-				result = "回転・反転";
+				title = "回転・反転";
 				switch (data[0])
 				{
 					case 0:
-						text += "回転角度\r\n";
+						summary += "回転角度\r\n";
 						switch (data[1])
 						{
 							case 0:
-								text += "０度";
+								summary += "０度";
 								break;
 							case 90:
-								text += "９０度（時計周り）";
+								summary += "９０度（時計周り）";
 								break;
 							case 270:
-								text += "９０度（反時計周り）";
+								summary += "９０度（反時計周り）";
 								break;
 							case 180:
-								text += "１８０度";
+								summary += "１８０度";
 								break;
 						}
 						break;
 					case 1:
-						text = "回転種類\r\n";
+						summary = "回転種類\r\n";
 						switch (data[1])
 						{
 							case 0:
-								text += "処理無し\r\n";
+								summary += "処理無し\r\n";
 								break;
 							case 1:
-								text += "写像（水平）\r\n";
+								summary += "写像（水平）\r\n";
 								break;
 							case 2:
-								text += "写像（垂直）\r\n";
+								summary += "写像（垂直）\r\n";
 								break;
 							case 3:
-								text += "写像（水平＆垂直）\r\n";
+								summary += "写像（水平＆垂直）\r\n";
 								break;
 						}
 						break;
 				}
 				break;
 			case "ROLM":
-				result = "回転・反転";
-				text = "回転角度 :" + data[0] + "\r\n";
+				title = "回転・反転";
+				summary = "回転角度 :" + data[0] + "\r\n";
 				break;
 			case "WZ":
-				result = "拡大・縮小";
+				title = "拡大・縮小";
 				switch (data[0])
 				{
 					case 0:
-						text = "最近傍補間      \r\n";
+						summary = "最近傍補間      \r\n";
 						break;
 					case 1:
-						text = "高品質双三次補間\r\n";
+						summary = "高品質双三次補間\r\n";
 						break;
 					case 2:
-						text = "高品質双一次補間\r\n";
+						summary = "高品質双一次補間\r\n";
 						break;
 					case 3:
-						text = "高品質          \r\n";
+						summary = "高品質          \r\n";
 						break;
 					case 4:
-						text = "低品質          \r\n";
+						summary = "低品質          \r\n";
 						break;
 					case 5:
-						text = "双三次補間      \r\n";
+						summary = "双三次補間      \r\n";
 						break;
 					case 6:
-						text = "双一次補間      \r\n";
+						summary = "双一次補間      \r\n";
 						break;
 				}
-				text = text + "　Ｗ:" + data[1] + "\r\n";
-				text = text + "　Ｈ:" + data[2] + "\r\n";
+				summary += "　Ｗ:" + data[1] + "\r\n";
+				summary += "　Ｈ:" + data[2] + "\r\n";
 				break;
 			case "SZ":
-				result = "サイズ変更";
-				text = text + "開始　Ｘ:" + data[0] + "\r\n";
-				text = text + "開始　Ｙ:" + data[1] + "\r\n";
-				text = text + "変更  Ｗ:" + data[2] + "\r\n";
-				text = text + "変更  Ｈ:" + data[3] + "\r\n";
+				title = "サイズ変更";
+				summary += "開始　Ｘ:" + data[0] + "\r\n";
+				summary += "開始　Ｙ:" + data[1] + "\r\n";
+				summary += "変更  Ｗ:" + data[2] + "\r\n";
+				summary += "変更  Ｈ:" + data[3] + "\r\n";
 				break;
 			case "LOD":
-				result = "ｌｏａｄ";
+				title = "ｌｏａｄ";
 				// dtst must hold a path. GetFileName keeps only the file part shown in the list.
-				text = " file: " + System.IO.Path.GetFileName(dtst) + "\r\n";
+				summary = " file: " + System.IO.Path.GetFileName(dtst) + "\r\n";
 				break;
 			case "SAV":
-				result = "ＳＡＶＥ";
-				text = " file: " + System.IO.Path.GetFileName(dtst) + "\r\n";
-				text += "保存形式 :";
+				title = "ＳＡＶＥ";
+				summary = " file: " + System.IO.Path.GetFileName(dtst) + "\r\n";
+				summary += "保存形式 :";
 				switch (data[0])
 				{
 					case 1:
-						text += "bmp\r\n";
+						summary += "bmp\r\n";
 						break;
 					case 2:
-						text += "jpeg\r\n";
+						summary += "jpeg\r\n";
 						break;
 					case 3:
-						text += "tiff\r\n";
+						summary += "tiff\r\n";
 						break;
 					case 4:
-						text += "gif\r\n";
+						summary += "gif\r\n";
 						break;
 					// Unknown format codes are shown as bmp.
 					default:
-						text += "bmp\r\n";
+						summary += "bmp\r\n";
 						break;
 				}
-				text = text + "画像圧縮率:" + data[1] + "%\r\n";
+				summary += "画像圧縮率:" + data[1] + "%\r\n";
 				break;
 			case "PIT":
-				// Pen mode returns before any shape text is built.
+				// Pen mode returns before any shape summary is built.
 				if (data[0] == 0)
 				{
-					result = "ペン";
+					title = "ペン";
 					break;
 				}
-				result = "ペイント";
-				text = "描画種類:\r\n";
+				title = "ペイント";
+				summary = "描画種類:\r\n";
 				switch (data[0])
 				{
 					case 1:
-						text += "自由曲線 :";
+						summary += "自由曲線 :";
 						break;
 					case 2:
-						text += "円　　　 :";
+						summary += "円　　　 :";
 						break;
 					case 3:
-						text += "四角　　 :";
+						summary += "四角　　 :";
 						break;
 				}
 				switch (data[1])
 				{
 					case 0:
-						text += "塗りつぶし\r\n";
+						summary += "塗りつぶし\r\n";
 						break;
 					case 1:
-						text += "境界線　　\r\n";
+						summary += "境界線　　\r\n";
 						break;
 				}
 				break;
 			case "ACT":
 			case "LOG":
-				result = "履歴・バッチ";
+				title = "履歴・バッチ";
 				break;
 			case "CLL":
-				result = "カラ－パレット";
+				title = "カラ－パレット";
 				break;
 			case "SET":
-				result = "設定";
+				title = "設定";
 				break;
 			case "VER":
-				result = "バ-ジョン情報";
+				title = "バ-ジョン情報";
 				break;
 			case "PTD":
-				result = "画像情報";
+				title = "画像情報";
 				break;
 			case "UDO":
-				result = "元に戻す";
+				title = "元に戻す";
 				break;
 			case "POP":
-				result = "プレビュ－　ファイルｌｏａｄ";
+				title = "プレビュ－　ファイルｌｏａｄ";
 				break;
 			case "CST":
-				result = "カラ－設定";
+				title = "カラ－設定";
 				break;
 			default:
-				result = "err str no setting";
+				title = "err str no setting";
 				break;
 		}
 		if (str_mode == 0)
 		{
-			return result;
+			return title;
 		}
-		return text;
+		return summary;
 	}
 }
 public struct clr
@@ -655,40 +655,32 @@ public struct data_line
 	/// </summary>
 	public void hst_data_make(int st_pt, int sn_pt, int ed_pt)
 	{
-		double num = 0.0;
-		double num2 = 0.0;
-		// Both spans must be non-zero. An equal pair gives an infinite slope and the checked cast
-		// below then throws.
-		double num4 = checked(sn_pt - st_pt);
-		double num5 = checked(ed_pt - sn_pt);
-		double num6 = 128.0 / num4;
-		double num7 = 128.0 / num5;
+		double out_pt = 0.0;
+		// An empty span (an equal pair) has an infinite slope, but its branch below never runs.
+		double st_slope = 128.0 / checked(sn_pt - st_pt);
+		double ed_slope = 128.0 / checked(ed_pt - sn_pt);
 		line = new int[256];
-		for (num = 0.0; num <= 255.0; num += 1.0)
+		for (int in_pt = 0; in_pt <= 255; in_pt++)
 		{
-			if (num > (double)st_pt && num <= (double)sn_pt)
+			if (in_pt > st_pt && in_pt <= sn_pt)
 			{
-				num2 = num6 * (num - (double)st_pt);
+				out_pt = st_slope * (in_pt - st_pt);
 			}
-			if (num < (double)ed_pt && num > (double)sn_pt)
+			if (in_pt < ed_pt && in_pt > sn_pt)
 			{
-				num2 = 128.0 + num7 * (num - (double)sn_pt);
+				out_pt = 128.0 + ed_slope * (in_pt - sn_pt);
 			}
-			if (num <= (double)st_pt)
+			if (in_pt <= st_pt)
 			{
-				num2 = 0.0;
+				out_pt = 0.0;
 			}
-			if (num >= (double)ed_pt)
+			if (in_pt >= ed_pt)
 			{
-				num2 = 255.0;
+				out_pt = 255.0;
 			}
-			// Subtracting num makes each entry a delta. Example: st=0, sn=100, ed=255 gives entry
+			// Subtracting in_pt makes each entry a delta. Example: st=0, sn=100, ed=255 gives entry
 			// 50 = 64-50 = 14.
-			num2 -= num;
-			checked
-			{
-				line[(int)num] = (int)num2;
-			}
+			line[in_pt] = checked((int)(out_pt - in_pt));
 		}
 	}
 }
@@ -771,9 +763,7 @@ public struct clr_dt
 
 	public void clr_HSI_data_cvt(int in_H, int in_S, int in_I)
 	{
-		double num = 0.0;
-		double num2 = 0.0;
-		double num3 = 0.0;
+		double s_wt;
 		// The threshold tests the current saturation S, while the value zeroed is the requested
 		// change in_S. Near-grey colours therefore get no saturation shift.
 		if (S <= 3)
@@ -785,15 +775,14 @@ public struct clr_dt
 		// about 32/255.
 		if (S < 128)
 		{
-			num = 510.0 * ((double)S / 255.0) * ((double)S / 255.0);
+			s_wt = 510.0 * (S / 255.0) * (S / 255.0);
 		}
 		else
 		{
-			num2 = 127.0 + (127.0 - (double)S);
-			num3 = 510.0 * (num2 / 255.0) * (num2 / 255.0);
-			num = 127.0 - num3 + 127.0;
+			double s_rv = 127.0 + (127.0 - S);
+			s_wt = 127.0 - 510.0 * (s_rv / 255.0) * (s_rv / 255.0) + 127.0;
 		}
-		in_S = checked((int)((double)in_S * (num / 255.0)));
+		in_S = checked((int)(in_S * (s_wt / 255.0)));
 		// Hue is clamped to 0..359, not wrapped, so pushing past 359 stops at 359.
 		H = rimit_ctr_int(checked(in_H + H), 0, 359);
 		S = rimit_ctr_int(checked(in_S + S), 0, 255);
@@ -842,27 +831,21 @@ public struct clr_dt
 		H = 0;
 		S = 0;
 		I = 0;
-		int[] array = new int[3]
-		{
-			R,
-			G,
-			B
-		};
-		Array.Sort(array, 0, 3);
-		int num = array[2];
-		int num2 = array[0];
-		double num3 = checked(num - num2);
-		I = num;
-		if (num3 == 0.0)
+		int[] srt = { R, G, B };
+		Array.Sort(srt);
+		int max = srt[2];
+		double rng = checked(max - srt[0]);
+		I = max;
+		if (rng == 0.0)
 		{
 			H = 0;
 		}
 		else
 		{
 			// Saturation is (max-min)/max on a 0..255 scale. Example: R=200, G=100, B=50 gives
-			// S=(150*255)/200=191. Division by num is reached only when max differs from min, so
+			// S=(150*255)/200=191. Division by max is reached only when max differs from min, so
 			// it is never zero.
-			S = checked((int)(num3 * 255.0 / (double)num));
+			S = checked((int)(rng * 255.0 / max));
 		}
 		if (S == 0)
 		{
@@ -870,21 +853,21 @@ public struct clr_dt
 			return;
 		}
 		// Each channel is scaled by 60/(max-min). The difference of two scaled values gives the
-		// offset inside a 60-degree sector, and the constant num cancels in each subtraction.
-		int num4 = checked(num - (int)((double)R * 60.0 / num3));
-		int num5 = checked(num - (int)((double)G * 60.0 / num3));
-		int num6 = checked(num - (int)((double)B * 60.0 / num3));
-		if (R == num)
+		// offset inside a 60-degree sector, and the constant max cancels in each subtraction.
+		int R_h = checked(max - (int)(R * 60.0 / rng));
+		int G_h = checked(max - (int)(G * 60.0 / rng));
+		int B_h = checked(max - (int)(B * 60.0 / rng));
+		if (R == max)
 		{
-			H = checked(num6 - num5);
+			H = checked(B_h - G_h);
 		}
-		else if (G == num)
+		else if (G == max)
 		{
-			H = checked(120 + num4 - num6);
+			H = checked(120 + R_h - B_h);
 		}
 		else
 		{
-			H = checked(240 + num5 - num4);
+			H = checked(240 + G_h - R_h);
 		}
 		// The R-max branch can go negative (magenta side). Adding 360 keeps H in 0..359.
 		if (H < 0)
@@ -895,56 +878,53 @@ public struct clr_dt
 
 	public void clr_hls_rgb_cvt()
 	{
-		int num;
 		if (S == 0)
 		{
-			num = (B = I);
-			num = (G = num);
-			R = num;
+			R = G = B = I;
 			return;
 		}
-		// H*6 maps hue 0..359 onto six 360-wide sectors; num2/360 picks the sector and num2%360
+		// H*6 maps hue 0..359 onto six 360-wide sectors; h_6/360 picks the sector and h_6%360
 		// the position inside it. Example: H=100 gives 600, sector 1, offset 240.
-		int num2 = checked(H * 6);
-		double num3 = num2 % 360;
-		// num4 is the lowest channel, num5 falls and num6 rises across the sector. Example: I=200,
-		// S=255, offset 240 gives num4=0, num5=66, num6=133.
-		int num4 = checked((int)((double)I * (255.0 - (double)S) / 255.0));
-		int num5 = checked((int)((double)I * (255.0 - (double)S * num3 / 360.0) / 255.0));
-		int num6 = checked((int)((double)I * (255.0 - (double)S * (360.0 - num3) / 360.0) / 255.0));
-		switch (num2 / 360)
+		int h_6 = checked(H * 6);
+		double ofs = h_6 % 360;
+		// low is the lowest channel, fall falls and rise rises across the sector. Example: I=200,
+		// S=255, offset 240 gives low=0, fall=66, rise=133.
+		int low = checked((int)(I * (255.0 - S) / 255.0));
+		int fall = checked((int)(I * (255.0 - S * ofs / 360.0) / 255.0));
+		int rise = checked((int)(I * (255.0 - S * (360.0 - ofs) / 360.0) / 255.0));
+		switch (h_6 / 360)
 		{
 			case 0:
 				R = I;
-				G = num6;
-				B = num4;
+				G = rise;
+				B = low;
 				break;
 			case 1:
-				R = num5;
+				R = fall;
 				G = I;
-				B = num4;
+				B = low;
 				break;
 			case 2:
-				R = num4;
+				R = low;
 				G = I;
-				B = num6;
+				B = rise;
 				break;
 			case 3:
-				R = num4;
-				G = num5;
+				R = low;
+				G = fall;
 				B = I;
 				break;
 			case 4:
-				R = num6;
-				G = num4;
+				R = rise;
+				G = low;
 				B = I;
 				break;
 			// Sector 5 and any H of 360 or more land here, so out-of-range hues still produce a
 			// colour.
 			default:
 				R = I;
-				G = num4;
-				B = num5;
+				G = low;
+				B = fall;
 				break;
 		}
 		clr_rmt_cvt();

@@ -221,8 +221,8 @@ public class bitmap_mst : bitmap_super
 		//スナップ画像生成
 		double ps_ps = pre_fit_ps(100, 100) / 100.0;
 		bitmap_snl = new System.Drawing.Bitmap(bitmap
-																						, (int)(((double)bitmap.Width) * ps_ps)
-																						, (int)(((double)bitmap.Height) * ps_ps));
+																						, (int)(bitmap.Width * ps_ps)
+																						, (int)(bitmap.Height * ps_ps));
 	}
 
 	//表示画像用に透過に合成

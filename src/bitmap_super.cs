@@ -202,7 +202,7 @@ public partial class bitmap_super
     public void cut_ptn_data_make(int st_x, int st_y, int in_w, int in_h)
     {
         // cel_wh must be non-zero. A region smaller than one cell still gets one tile.
-        ptn_cnt = (int)(in_w * in_h) / cel_wh;
+        ptn_cnt = in_w * in_h / cel_wh;
         if (ptn_cnt == 0) { ptn_cnt = 1; }
 
         double dbl_ave_x = (double)in_w / (double)(in_w + in_h);
@@ -706,7 +706,7 @@ public partial class bitmap_super
     public void cvt_GNM(ptn_data tgt_ptn)
     {
         int[] don_line = new int[259];
-        double ps = (double)0.5;
+        double ps = 0.5;
 
         for (int cnt = 0; cnt < 255; cnt++)
         {

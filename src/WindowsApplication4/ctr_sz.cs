@@ -624,8 +624,8 @@ namespace WindowsApplication4
             msg.data[1] = sz_wz_flg_y;   //Y方向の方向状態が入る(-1 0 1) 
             msg.data[2] = st_x;          //X方向の変化数 
             msg.data[3] = st_y;          //Y方向の変化数 
-            msg.data[4] = (int)numericUpDown_w.Value;;  //変化後の幅 
-            msg.data[5] = (int)numericUpDown_h.Value;;  //変化後の高さ 
+            msg.data[4] = (int)numericUpDown_w.Value;  //変化後の幅 
+            msg.data[5] = (int)numericUpDown_h.Value;  //変化後の高さ 
         } 
         /// <summary>
         /// The request is reset to no change. Current size is shown and the anchor returns to the

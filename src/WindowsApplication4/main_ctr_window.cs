@@ -3308,7 +3308,7 @@ namespace WindowsApplication4
 
 			int wk2;
 			// The font size is scaled to the preview, and a result of zero or less becomes 1.
-			wk2=(int)((int)(size_str)*bmp_pre.dsp_ps);
+			wk2=(int)(size_str*bmp_pre.dsp_ps);
 			if (wk2<=0) wk2=1;
 			fnt_str= new Font(font_name_str,wk2,stl_str);
 
@@ -3376,17 +3376,17 @@ namespace WindowsApplication4
 				//--ライン座標記録
 				for (int i=0;i<pen_line_stk.Length;i++) 
 				{
-					ply_msg.data[7+i*2]=(int)pen_line_stk[i].X;//
-					ply_msg.data[7+i*2+1]=(int)pen_line_stk[i].Y;//
+					ply_msg.data[7+i*2]=pen_line_stk[i].X;//
+					ply_msg.data[7+i*2+1]=pen_line_stk[i].Y;//
 				}
 			}
 			else
 			{
 				//--四角・丸　専用
-				ply_msg.data[7]=(int)stk_fr.X;//
-				ply_msg.data[8]=(int)stk_fr.Y;//
-				ply_msg.data[9] =(int)(stk_to.X-stk_fr.X);//
-				ply_msg.data[10] =(int)(stk_to.Y-stk_fr.Y);//
+				ply_msg.data[7]=stk_fr.X;//
+				ply_msg.data[8]=stk_fr.Y;//
+				ply_msg.data[9] =stk_to.X-stk_fr.X;//
+				ply_msg.data[10] =stk_to.Y-stk_fr.Y;//
 			}
 
 			// Only msk_mode 0 sends the message; the mask modes 1 and 2 build it but apply
@@ -4047,8 +4047,8 @@ namespace WindowsApplication4
 				wk_msg.data[1]=0;
 				wk_msg.data[2]=stk_fr.X;
 				wk_msg.data[3]=stk_fr.Y;
-				wk_msg.data[4]=(int)(stk_to.X-stk_fr.X);
-				wk_msg.data[5]=(int)(stk_to.Y-stk_fr.Y);
+				wk_msg.data[4]=stk_to.X-stk_fr.X;
+				wk_msg.data[5]=stk_to.Y-stk_fr.Y;
 				event_ctr(wk_msg);
 				dsp_flg=false;
 				pictureBox3.Refresh();

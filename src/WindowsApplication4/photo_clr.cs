@@ -109,7 +109,7 @@ namespace WindowsApplication4
 		{
 			if(!dt_set_flg)
 			{
-				graph.DrawString(":: n o  s e l e c t e d :: ",def_Font,(Brush)Brush_RGB,100,1);
+				graph.DrawString(":: n o  s e l e c t e d :: ",def_Font,Brush_RGB,100,1);
 			}
 			else
 			{
@@ -119,12 +119,12 @@ namespace WindowsApplication4
 				Brush_col.Dispose();
 
 				// Bars are scaled by 0.1, so a channel of 255 gives a bar 25 pixels wide.
-				graph.FillRectangle((Brush)Brush_R,20,0,(int)(clr_ss.R*0.1),5);
-				graph.FillRectangle((Brush)Brush_G,20,5,(int)(clr_ss.G*0.1),5);
-				graph.FillRectangle((Brush)Brush_B,20,10,(int)(clr_ss.B*0.1),5);
-				graph.DrawString(("R:"+clr_ss.R),def_Font,(Brush)Brush_R,50,1);
-				graph.DrawString(("G:"+clr_ss.G),def_Font,(Brush)Brush_G,100,1);
-				graph.DrawString(("B:"+clr_ss.B),def_Font,(Brush)Brush_B,150,1);
+				graph.FillRectangle(Brush_R,20,0,(int)(clr_ss.R*0.1),5);
+				graph.FillRectangle(Brush_G,20,5,(int)(clr_ss.G*0.1),5);
+				graph.FillRectangle(Brush_B,20,10,(int)(clr_ss.B*0.1),5);
+				graph.DrawString(("R:"+clr_ss.R),def_Font,Brush_R,50,1);
+				graph.DrawString(("G:"+clr_ss.G),def_Font,Brush_G,100,1);
+				graph.DrawString(("B:"+clr_ss.B),def_Font,Brush_B,150,1);
 				// Builds pure reference colours: hue at full saturation and intensity, saturation
 				// at full intensity, and a grey of the current intensity.
 				clr_H.H=clr_ss.H;clr_H.S=255;clr_H.I=255;
@@ -140,18 +140,18 @@ namespace WindowsApplication4
 				Brush Brush_S=new SolidBrush(Color.FromArgb(clr_S.R,clr_S.G,clr_S.B));
 
 				// Hue uses 0.05 instead of 0.1, so a hue of 360 gives a bar 18 pixels wide.
-				graph.FillRectangle((Brush)Brush_H,210,0,(int)(clr_ss.H*0.05),5);
-				graph.FillRectangle((Brush)Brush_S,210,5,(int)(clr_ss.S*0.1),5);
-				graph.FillRectangle((Brush)Brush_I,210,10,(int)(clr_ss.I*0.1),5);
+				graph.FillRectangle(Brush_H,210,0,(int)(clr_ss.H*0.05),5);
+				graph.FillRectangle(Brush_S,210,5,(int)(clr_ss.S*0.1),5);
+				graph.FillRectangle(Brush_I,210,10,(int)(clr_ss.I*0.1),5);
 				graph.DrawRectangle(pen_RGB,210,0,(int)(clr_ss.H*0.05),5);
 				graph.DrawRectangle(pen_RGB,210,5,(int)(clr_ss.S*0.1),5);
 				graph.DrawRectangle(pen_RGB,210,10,(int)(clr_ss.I*0.1),5);
-				graph.FillRectangle((Brush)Brush_H,240,1,10,15);
-				graph.FillRectangle((Brush)Brush_S,290,1,10,15);
-				graph.FillRectangle((Brush)Brush_I,340,1,10,15);
-				graph.DrawString(("H:"+clr_ss.H),def_Font,(Brush)Brush_RGB,250,1);
-				graph.DrawString(("S:"+clr_ss.S),def_Font,(Brush)Brush_RGB,300,1);
-				graph.DrawString(("I:"+clr_ss.I),def_Font,(Brush)Brush_RGB,350,1);
+				graph.FillRectangle(Brush_H,240,1,10,15);
+				graph.FillRectangle(Brush_S,290,1,10,15);
+				graph.FillRectangle(Brush_I,340,1,10,15);
+				graph.DrawString(("H:"+clr_ss.H),def_Font,Brush_RGB,250,1);
+				graph.DrawString(("S:"+clr_ss.S),def_Font,Brush_RGB,300,1);
+				graph.DrawString(("I:"+clr_ss.I),def_Font,Brush_RGB,350,1);
 				Brush_H.Dispose();
 				Brush_I.Dispose();
 				Brush_S.Dispose();

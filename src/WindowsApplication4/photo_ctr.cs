@@ -879,7 +879,7 @@ namespace WindowsApplication4 {
                 xg1 = ptr;
                 yg1 = yg2;
                 xg2 = ptr+1;
-                yg2 = grph_line[(int)(ptr+(int)cl_list_min)];
+                yg2 = grph_line[ptr+(int)cl_list_min];
 
                 dsp_rgb_line(color_code, xg1, yg1, xg2, yg2, "-");
             }

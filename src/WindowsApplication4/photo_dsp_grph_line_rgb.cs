@@ -119,9 +119,9 @@ namespace WindowsApplication4
 			// The over-exposure text is drawn at x 200 and the under-exposure text at x 10, both
 			// at y 5.
 			graph.DrawString(("OVER RGB :"+disp_line.over_cnt.RGB+" Pix : "+disp_line.over_cnt_ps.RGB+"%")
-				,def_Font,(Brush)def_Brush,200,5);
+				,def_Font,def_Brush,200,5);
 			graph.DrawString(("UNDER RGB :"+disp_line.under_cnt.RGB+" Pix : "+disp_line.under_cnt_ps.RGB+"%")
-				,def_Font,(Brush)def_Brush,10,5);
+				,def_Font,def_Brush,10,5);
 			// The main curve is drawn after the target lines, so it stays on top of them.
 			switch(clr_dsp_mode)
 			{

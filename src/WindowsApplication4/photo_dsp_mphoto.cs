@@ -139,7 +139,7 @@ namespace WindowsApplication4
 							for (int i=0;i<=x_pt.Length-1;i++)
 							{
 								graph.DrawRectangle(pen_R,x_pt[i]-pt_tgt_rg_x/2,y_pt[i]-pt_tgt_rg_y/2,pt_tgt_rg_x,pt_tgt_rg_y);
-								graph.DrawString("pt:"+i,def_Font,(Brush)Brush_R,x_pt[i]+pt_tgt_rg_x/2+5,y_pt[i]+pt_tgt_rg_y/2+5);
+								graph.DrawString("pt:"+i,def_Font,Brush_R,x_pt[i]+pt_tgt_rg_x/2+5,y_pt[i]+pt_tgt_rg_y/2+5);
 							}
 						}
 					}

@@ -169,22 +169,21 @@ namespace WindowsApplication4
 			double[] i_list=new double[2];
 			double[] o_list=new double[2];
 			//コントラスト
-			double num = (double)in_ctr;
 				i_list[0] = 127;
 				o_list[0] = 0;
 				i_list[1] = 255/4;
-				o_list[1] = -num;
-			// With i_list[1] = 255/4 = 63 (integer division), this is num / (127*127 - 63*63) =
-			// num / 12160, so the curve passes through 0 at x = 127 and through -num at x = 63.
+				o_list[1] = -in_ctr;
+			// With i_list[1] = 255/4 = 63 (integer division), this is in_ctr / (127*127 - 63*63) =
+			// in_ctr / 12160, so the curve passes through 0 at x = 127 and through -in_ctr at x = 63.
 			double pare_b = (o_list[0]-o_list[1])/(i_list[0]*i_list[0]-i_list[1]*i_list[1]);
 			// Constant term that makes the curve reach 0 at x = 127. At x = 0 the offset is about
-			// -1.33 * num; for num = 127 that is about -168.
+			// -1.33 * in_ctr; for in_ctr = 127 that is about -168.
 			double pare_i = o_list[0] - pare_b*i_list[0]*i_list[0];
 			x = 0;
 			for(;x<=127;x++){
 				pare = pare_b*x*x+pare_i;
 				// A positive offset is capped at 127 - x, so input level x plus its offset never
-				// goes past 127 in the lower half. For num = -127 the raw value of 168 at x = 0
+				// goes past 127 in the lower half. For in_ctr = -127 the raw value of 168 at x = 0
 				// becomes 127.
 				if ((pare>(127-x))&&(pare>0)){
 					pare=(127-x);

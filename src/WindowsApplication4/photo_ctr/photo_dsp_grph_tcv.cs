@@ -95,8 +95,8 @@ namespace WindowsApplication4.photo_ctr
 			{
 				// Index 0 of x_pt/y_pt is the placeholder set in event_define_photo_dsp_grph, so
 				// user points start at 1.
-				ary_add(ref x, (int)xg_cvt((int)x_pt[h]));
-				ary_add(ref y, (int)yg_cvt((int)y_pt[h]));
+				ary_add(ref x, (int)xg_cvt(x_pt[h]));
+				ary_add(ref y, (int)yg_cvt(y_pt[h]));
 			}
 			// Fixed end anchor: the curve is always pulled toward (255,255).
 			ary_add(ref x, 255); ary_add(ref y, 255);
