@@ -1216,26 +1216,11 @@ public partial class bitmap_super
                 don_clr.G = (org_clr.G * 5 - ri_clr.G);
                 don_clr.B = (org_clr.B * 5 - ri_clr.B);
 
-                sg_clr.R = (int)(
-                        (double)
-                        (org_clr.R + ri_clr.R + uo_clr.R) 
-                        /
-                        (double)
-                        smp_rk);
+                sg_clr.R = (int)((double)(org_clr.R + ri_clr.R + uo_clr.R) / smp_rk);
 
-                sg_clr.G = (int)(
-                        (double)
-                        (org_clr.G + ri_clr.G + uo_clr.G) 
-                        /
-                        (double)
-                        smp_rk);
+                sg_clr.G = (int)((double)(org_clr.G + ri_clr.G + uo_clr.G) / smp_rk);
 
-                sg_clr.B = (int)(
-                        (double)
-                        (org_clr.B + ri_clr.B + uo_clr.B) 
-                        /
-                        (double)
-                        smp_rk);
+                sg_clr.B = (int)((double)(org_clr.B + ri_clr.B + uo_clr.B) / smp_rk);
                 
 
                 
